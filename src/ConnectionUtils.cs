@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Net;
+using System.Net.Sockets;
+
+namespace EyeVisionCheck
+{
+    public class ConnectionUtils
+    {
+        private string Connect9002 { get; set; }
+        private string Connect443 { get; set; }
+        private IPAddress ServerAddress { get; set; }
+
+        public ConnectionUtils(IPAddress server)
+        {
+            this.ServerAddress = server;
+            this.Connect9002 = "CONNECT " + server.ToString() + ":9001" + " HTTP/1.0";
+            this.Connect443 = "CONNECT " + server.ToString() + ":443" + " HTTP/1.0";
+        }
+
+        public bool IsConnect(int port)
+        {
+            bool liResult = false;
+
+            try
+            {
+
+                // InterNetwork sockets need an IPv4 server address.
+                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                IPEndPoint ep = new IPEndPoint(this.ServerAddress, port);
+                // This only limits reads; Connect waits for the system's own connect timeout.
+                sock.ReceiveTimeout = 1000;
+                // Refusal or timeout throws SocketException to the caller instead of returning
+                // false.
+                sock.Connect(ep);
+                sock.Close();
+                liResult = true;
+
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+
+            return liResult;
+        }
+
+        public bool IsConnectUesedProxy(int port, System.Net.IPEndPoint proxy)
+        {
+            bool liResult = false;
+
+            try
+            {
+                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                IPEndPoint ep = proxy;
+                sock.ReceiveTimeout = 1000;
+                sock.Connect(ep);
+
+                NetworkStream ns = new NetworkStream(sock);
+                StreamReader sr = new StreamReader(ns, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                StreamWriter sw = new StreamWriter(ns, System.Text.Encoding.ASCII);
+
+                sw.AutoFlush = true;
+                sw.NewLine = Environment.NewLine;
+
+                // AutoFlush sends each line at once, and the blank line after the request line
+                // ends the header block, so the proxy can answer.
+                sw.WriteLine(Connect9002);
+                sw.WriteLine("");
+                sw.WriteLine("");
+
+                // The tunnel counts as open only if the proxy's first line contains "HTTP/1.0
+                // 200", so a 1.1 status line returns false; ReadLine gives null if the proxy
+                // closes first, which throws.
+                if( sr.ReadLine().Contains("HTTP/1.0 200") )
+                {
+                    liResult = true;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+
+            return liResult;
+        }
+
+    }
+}
