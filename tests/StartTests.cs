@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace EyeVisionCheck.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainWindowShowsTheTextsOfItsResources()
+        {
+            using (FormMain form = Ui.Show())
+            {
+                Assert.Equal("Connection and PC check", form.Text);
+                Assert.Equal("Connection check", form.ButtonConnect.Text);
+                Assert.True(Ui.Find<CheckBox>(form, "CheckBoxIeProxy").Visible);
+            }
+        }
+    }
+}
