@@ -67,7 +67,7 @@ namespace EyeVisionCheck
 
                 // AutoFlush sends each line at once, and the blank line after the request line
                 // ends the header block, so the proxy can answer.
-                sw.WriteLine(Connect9002);
+                sw.WriteLine(port == 443 ? Connect443 : Connect9002);
                 sw.WriteLine("");
                 sw.WriteLine("");
 

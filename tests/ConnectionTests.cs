@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace EyeVisionCheck.Tests
+{
+    /// <summary>Needs the stand-ins of stubs/servers.sh: the check server on 127.0.0.1 and the proxy on 127.0.0.1:8888.</summary>
+    public class ConnectionTests
+    {
+        private static FormMain ShowWithServer(bool proxy)
+        {
+            FormMain form = Ui.Show();
+            form.TextboxServer.Text = "127.0.0.1";
+            form.TextboxProxyServer.Text = proxy ? "127.0.0.1" : string.Empty;
+            form.TextboxProxyPort.Text = proxy ? "8888" : string.Empty;
+            return form;
+        }
+
+        [Fact]
+        public void ConnectionCheckShowsSuccess()
+        {
+            using (FormMain form = ShowWithServer(false))
+            {
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonConnect.PerformClick()));
+                Assert.True(form.LabelSeccess.Visible);
+                Assert.False(form.LabelError.Visible);
+            }
+        }
+
+        [Fact]
+        public void EmptyServerBoxShowsTheMessageAndChecksNothing()
+        {
+            using (FormMain form = Ui.Show())
+            {
+                form.TextboxServer.Text = " ";
+                Assert.Equal(new[] { ResourceMessage.NoAddressError }, Ui.Answering(DialogResult.OK, () => form.ButtonConnect.PerformClick()));
+                Assert.False(form.LabelSeccess.Visible);
+                Assert.False(form.LabelError.Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TcpCheckShowsSuccess(bool proxy)
+        {
+            using (FormMain form = ShowWithServer(proxy))
+            {
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonConnectTcp.PerformClick()));
+                Assert.True(form.LabelSeccessTCP.Visible);
+                Assert.False(form.LabelErrorTCP.Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void LowBandSpeedTestShowsBothSpeedsAndLeavesNoFile(bool proxy)
+        {
+            using (FormMain form = ShowWithServer(proxy))
+            {
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonSpeedtest.PerformClick()));
+                Assert.True(long.Parse(form.TextboxDownload.Text.Replace(",", string.Empty)) > 0);
+                Assert.True(long.Parse(form.TextboxUpload.Text.Replace(",", string.Empty)) > 0);
+            }
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "servers.sh")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            Assert.Equal(new[] { "sample3.dat", "sample4.dat" },
+                Directory.GetFiles(Path.Combine(root, "stubs", "run", "www", "eyevision", "check")).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void BroadbandAnsweredNoRunsNothing()
+        {
+            using (FormMain form = ShowWithServer(false))
+            {
+                form.RadiobuttonBroadband.Checked = true;
+                form.TextboxDownload.Text = "earlier";
+                Assert.Equal(new[] { ResourceMessage.QuestionSpeedtestBroadband }, Ui.Answering(DialogResult.No, () => form.ButtonSpeedtest.PerformClick()));
+                Assert.Equal("earlier", form.TextboxDownload.Text);
+                Assert.Equal(string.Empty, form.TextboxUpload.Text);
+            }
+        }
+
+        [Fact]
+        public void SystemProxyFillsAndLocksTheProxyBoxes()
+        {
+            const string InternetSettings = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(InternetSettings))
+            {
+                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
+                key.SetValue("ProxyServer", "127.0.0.1:8888");
+            }
+            try
+            {
+                using (FormMain form = Ui.Show())
+                {
+                    CheckBox useSystemProxy = Ui.Find<CheckBox>(form, "CheckBoxIeProxy");
+                    Assert.True(useSystemProxy.Checked && useSystemProxy.Enabled);
+                    Assert.Equal("127.0.0.1", form.TextboxProxyServer.Text);
+                    Assert.Equal("8888", form.TextboxProxyPort.Text);
+                    Assert.True(form.TextboxProxyServer.ReadOnly && form.TextboxProxyPort.ReadOnly);
+
+                    // A check box has no PerformClick: its OnClick toggles it and raises Click, as a click does.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(useSystemProxy, new object[] { EventArgs.Empty });
+                    Assert.False(useSystemProxy.Checked);
+                    Assert.False(form.TextboxProxyServer.ReadOnly || form.TextboxProxyPort.ReadOnly);
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(InternetSettings);
+            }
+        }
+    }
+}
