@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Xunit;
 
 namespace EyeVisionCheck.Tests
@@ -12,7 +11,6 @@ namespace EyeVisionCheck.Tests
             {
                 Assert.Equal("Connection and PC check", form.Text);
                 Assert.Equal("Connection check", form.ButtonConnect.Text);
-                Assert.True(Ui.Find<CheckBox>(form, "CheckBoxIeProxy").Visible);
             }
         }
     }

@@ -28,6 +28,7 @@ namespace EyeVisionCheck.Tests
         }
 
         /// <summary>Runs the action, answers every message box it shows, and gives back their messages.</summary>
+        /// <remarks>Under Mono a message box is a MessageBoxForm, its text kept in msgbox_text.</remarks>
         public static List<string> Answering(DialogResult answer, Action action)
         {
             List<string> messages = new List<string>();
