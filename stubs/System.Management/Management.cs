@@ -42,11 +42,10 @@ namespace System.Management
             // Arm's /proc/cpuinfo has neither line: lscpu names the core, cpufreq gives the clock in kHz.
             string name = Field(cpuinfo, "model name") ?? Field(Lscpu(), "Model name") ?? string.Empty;
             string mhz = Field(cpuinfo, "cpu MHz");
-            double clock = mhz == null ? 0 : double.Parse(mhz, CultureInfo.InvariantCulture);
-            if (mhz == null && File.Exists("/sys/devices/system/cpu/cpu0/cpufreq/scaling_cur_freq"))
-            {
-                clock = double.Parse(File.ReadAllText("/sys/devices/system/cpu/cpu0/cpufreq/scaling_cur_freq"), CultureInfo.InvariantCulture) / 1000;
-            }
+            const string CurrentKHz = "/sys/devices/system/cpu/cpu0/cpufreq/scaling_cur_freq";
+            double clock = mhz != null ? double.Parse(mhz, CultureInfo.InvariantCulture)
+                : File.Exists(CurrentKHz) ? double.Parse(File.ReadAllText(CurrentKHz), CultureInfo.InvariantCulture) / 1000
+                : 0;
             yield return new ManagementObject(new Dictionary<string, object>
             {
                 { "Name", name },
