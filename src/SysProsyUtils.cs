@@ -32,21 +32,24 @@ namespace EyeVisionCheck
 
             // The key is opened read-only under the current user, so it shows this user's proxy
             // settings.
-            RegistryKey rgKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", false);
-
-            // A missing ProxyEnable value makes GetValue return null, and ToString on it throws.
-            if (rgKey != null && rgKey.GetValue("ProxyEnable").ToString() == "1")
+            using (RegistryKey rgKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", false))
             {
-                // Internet ExplorerプロキシサーバーのIP:PORT取得
-                string psIP = rgKey.GetValue("ProxyServer").ToString();
+                // A missing ProxyEnable value counts as no proxy.
+                if (rgKey != null && Convert.ToString(rgKey.GetValue("ProxyEnable")) == "1")
+                {
+                    // Internet ExplorerプロキシサーバーのIP:PORT取得
+                    string psIP = rgKey.GetValue("ProxyServer").ToString();
 
-                IsUsedIeProxy = true;
-                // A value with no colon, or one listing a proxy for each protocol such as
-                // "http=host:port;https=...", does not split into plain host and port, and a
-                // missing port makes tmp[1] throw.
-                string[] tmp = psIP.Split(':');
-                ProxyServer = tmp[0];
-                ProxyPort = tmp[1];
+                    IsUsedIeProxy = true;
+                    // A value listing a proxy for each protocol, such as "http=host:port;https=...",
+                    // gives the http proxy, and a value with no port leaves the port empty.
+                    string[] entries = psIP.Split(';');
+                    psIP = Array.Find(entries, entry => entry.StartsWith("http=")) ?? entries[0];
+                    psIP = psIP.Substring(psIP.IndexOf('=') + 1);
+                    string[] tmp = psIP.Split(':');
+                    ProxyServer = tmp[0];
+                    ProxyPort = tmp.Length > 1 ? tmp[1] : string.Empty;
+                }
             }
             #endregion
         }

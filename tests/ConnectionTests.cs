@@ -89,34 +89,61 @@ namespace EyeVisionCheck.Tests
             }
         }
 
-        [Fact]
-        public void SystemProxyFillsAndLocksTheProxyBoxes()
+        private static FormMain ShowWithSystemProxy(object proxyEnable, string proxyServer)
         {
             const string InternetSettings = @"Software\Microsoft\Windows\CurrentVersion\Internet Settings";
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(InternetSettings))
             {
-                key.SetValue("ProxyEnable", 1, RegistryValueKind.DWord);
-                key.SetValue("ProxyServer", "127.0.0.1:8888");
+                if (proxyEnable != null) key.SetValue("ProxyEnable", proxyEnable, RegistryValueKind.DWord);
+                key.SetValue("ProxyServer", proxyServer);
             }
             try
             {
-                using (FormMain form = Ui.Show())
-                {
-                    CheckBox useSystemProxy = Ui.Find<CheckBox>(form, "CheckBoxIeProxy");
-                    Assert.True(useSystemProxy.Checked && useSystemProxy.Enabled);
-                    Assert.Equal("127.0.0.1", form.TextboxProxyServer.Text);
-                    Assert.Equal("8888", form.TextboxProxyPort.Text);
-                    Assert.True(form.TextboxProxyServer.ReadOnly && form.TextboxProxyPort.ReadOnly);
-
-                    // A check box has no PerformClick: its OnClick toggles it and raises Click, as a click does.
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(useSystemProxy, new object[] { EventArgs.Empty });
-                    Assert.False(useSystemProxy.Checked);
-                    Assert.False(form.TextboxProxyServer.ReadOnly || form.TextboxProxyPort.ReadOnly);
-                }
+                return Ui.Show();
             }
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(InternetSettings);
+            }
+        }
+
+        [Fact]
+        public void SystemProxyFillsAndLocksTheProxyBoxes()
+        {
+            using (FormMain form = ShowWithSystemProxy(1, "127.0.0.1:8888"))
+            {
+                CheckBox useSystemProxy = Ui.Find<CheckBox>(form, "CheckBoxIeProxy");
+                Assert.True(useSystemProxy.Checked && useSystemProxy.Enabled);
+                Assert.Equal("127.0.0.1", form.TextboxProxyServer.Text);
+                Assert.Equal("8888", form.TextboxProxyPort.Text);
+                Assert.True(form.TextboxProxyServer.ReadOnly && form.TextboxProxyPort.ReadOnly);
+
+                // A check box has no PerformClick: its OnClick toggles it and raises Click, as a click does.
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(useSystemProxy, new object[] { EventArgs.Empty });
+                Assert.False(useSystemProxy.Checked);
+                Assert.False(form.TextboxProxyServer.ReadOnly || form.TextboxProxyPort.ReadOnly);
+            }
+        }
+
+        [Theory]
+        [InlineData("http=127.0.0.1:8888;https=127.0.0.1:8443", "8888")]
+        [InlineData("127.0.0.1", "")]
+        public void SystemProxyForEachProtocolOrWithoutPortGivesHostAndPort(string proxyServer, string port)
+        {
+            using (FormMain form = ShowWithSystemProxy(1, proxyServer))
+            {
+                Assert.Equal("127.0.0.1", form.TextboxProxyServer.Text);
+                Assert.Equal(port, form.TextboxProxyPort.Text);
+            }
+        }
+
+        [Fact]
+        public void SystemProxyWithoutProxyEnableCountsAsNone()
+        {
+            using (FormMain form = ShowWithSystemProxy(null, "127.0.0.1:8888"))
+            {
+                Assert.False(Ui.Find<CheckBox>(form, "CheckBoxIeProxy").Enabled);
+                Assert.Equal(string.Empty, form.TextboxProxyServer.Text);
             }
         }
     }
