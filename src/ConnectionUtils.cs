@@ -28,15 +28,17 @@ namespace EyeVisionCheck
             {
 
                 // InterNetwork sockets need an IPv4 server address.
-                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                IPEndPoint ep = new IPEndPoint(this.ServerAddress, port);
-                // This only limits reads; Connect waits for the system's own connect timeout.
-                sock.ReceiveTimeout = 1000;
-                // Refusal or timeout throws SocketException to the caller instead of returning
-                // false.
-                sock.Connect(ep);
-                sock.Close();
-                liResult = true;
+                using (Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    IPEndPoint ep = new IPEndPoint(this.ServerAddress, port);
+                    // This only limits reads; Connect waits for the system's own connect timeout.
+                    sock.ReceiveTimeout = 1000;
+                    // Refusal or timeout throws SocketException to the caller instead of returning
+                    // false, and the using block still closes the socket.
+                    sock.Connect(ep);
+                    sock.Close();
+                    liResult = true;
+                }
 
             }
             catch (Exception ex)
@@ -53,30 +55,33 @@ namespace EyeVisionCheck
 
             try
             {
-                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                IPEndPoint ep = proxy;
-                sock.ReceiveTimeout = 1000;
-                sock.Connect(ep);
-
-                NetworkStream ns = new NetworkStream(sock);
-                StreamReader sr = new StreamReader(ns, System.Text.Encoding.GetEncoding("Shift_JIS"));
-                StreamWriter sw = new StreamWriter(ns, System.Text.Encoding.ASCII);
-
-                sw.AutoFlush = true;
-                sw.NewLine = Environment.NewLine;
-
-                // AutoFlush sends each line at once, and the blank line after the request line
-                // ends the header block, so the proxy can answer.
-                sw.WriteLine(port == 443 ? Connect443 : Connect9002);
-                sw.WriteLine("");
-                sw.WriteLine("");
-
-                // The tunnel counts as open only if the proxy's first line contains "HTTP/1.0
-                // 200", so a 1.1 status line returns false; ReadLine gives null if the proxy
-                // closes first, which throws.
-                if( sr.ReadLine().Contains("HTTP/1.0 200") )
+                // Closing the socket at the end of the using block ends the connection to the proxy.
+                using (Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
-                    liResult = true;
+                    IPEndPoint ep = proxy;
+                    sock.ReceiveTimeout = 1000;
+                    sock.Connect(ep);
+
+                    NetworkStream ns = new NetworkStream(sock);
+                    StreamReader sr = new StreamReader(ns, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                    StreamWriter sw = new StreamWriter(ns, System.Text.Encoding.ASCII);
+
+                    sw.AutoFlush = true;
+                    sw.NewLine = Environment.NewLine;
+
+                    // AutoFlush sends each line at once, and the blank line after the request line
+                    // ends the header block, so the proxy can answer.
+                    sw.WriteLine(port == 443 ? Connect443 : Connect9002);
+                    sw.WriteLine("");
+                    sw.WriteLine("");
+
+                    // The tunnel counts as open only if the proxy's first line is a 200 status line,
+                    // in HTTP/1.0 or 1.1; a proxy that closes first gives null, which counts as not open.
+                    string status = sr.ReadLine() ?? string.Empty;
+                    if( status.Contains("HTTP/1.0 200") || status.Contains("HTTP/1.1 200") )
+                    {
+                        liResult = true;
+                    }
                 }
 
             }

@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -54,6 +58,52 @@ namespace EyeVisionCheck.Tests
                 Assert.True(form.LabelSeccessTCP.Visible);
                 Assert.False(form.LabelErrorTCP.Visible);
             }
+        }
+
+        [Fact]
+        public void RefusedTcpCheckShowsTheErrorAndReleasesTheSocket()
+        {
+            using (FormMain form = Ui.Show())
+            {
+                // Nothing listens on 127.0.0.3.
+                form.TextboxServer.Text = "127.0.0.3";
+                int descriptors = Directory.GetFileSystemEntries("/proc/self/fd").Length;
+                Assert.Single(Ui.Answering(DialogResult.OK, () => form.ButtonConnectTcp.PerformClick()));
+                Assert.True(form.LabelErrorTCP.Visible);
+                Assert.Equal(descriptors, Directory.GetFileSystemEntries("/proc/self/fd").Length);
+            }
+        }
+
+        [Theory]
+        [InlineData("HTTP/1.1 200 Connection established\r\n\r\n", true)]
+        [InlineData("", false)]
+        public void TcpCheckTakesA11StatusLineAndClosesTheProxyConnection(string answer, bool connected)
+        {
+            // A proxy of the test's own: it answers CONNECT (or closes without a word) and then waits for the program to hang up.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task<bool> proxy = Task.Run(() =>
+            {
+                using (Socket client = listener.AcceptSocket())
+                {
+                    byte[] buffer = new byte[1024];
+                    client.ReceiveTimeout = 5000;
+                    client.Receive(buffer);
+                    client.Send(Encoding.ASCII.GetBytes(answer));
+                    if (answer.Length == 0) client.Shutdown(SocketShutdown.Send);
+                    while (client.Receive(buffer) > 0) { }
+                    return true;
+                }
+            });
+            using (FormMain form = ShowWithServer(true))
+            {
+                form.TextboxProxyPort.Text = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonConnectTcp.PerformClick()));
+                Assert.Equal(connected, form.LabelSeccessTCP.Visible);
+                Assert.Equal(!connected, form.LabelErrorTCP.Visible);
+            }
+            Assert.True(proxy.Result);
+            listener.Stop();
         }
 
         [Theory]
