@@ -442,8 +442,15 @@ namespace EyeVisionCheck
                     // vLVgꍇ̓oCpXĂȂẐٌ߁AN[ĂgpB
                     string upfile = filename + "UP";
                     util.Copy(testfile, upfile);
-                    this.TextboxDownload.Text = util.DownloadSpeed(upfile, dlfile, filesize).ToString(format);
-                    util.Delete(upfile);
+                    // The copy is deleted from the server even when the download fails.
+                    try
+                    {
+                        this.TextboxDownload.Text = util.DownloadSpeed(upfile, dlfile, filesize).ToString(format);
+                    }
+                    finally
+                    {
+                        util.Delete(upfile);
+                    }
                 }
 
                 // \
@@ -457,6 +464,8 @@ namespace EyeVisionCheck
 
                 // [hfpl
                 util.Delete(filename);
+                // The local temp file of the download is removed as well.
+                File.Delete(dlfile);
             }
             catch (Exception ex)
             {
@@ -519,6 +528,7 @@ namespace EyeVisionCheck
             #endregion
 
             string path = rootKey.GetValue(sersvrIniKeyKey).ToString();
+            rootKey.Close();
 
             // The ini file is expected directly inside the directory named by the "path" value.
             InifileUtils util = new InifileUtils(@path + "\\" + "EyeVision.ini");
