@@ -34,29 +34,33 @@ namespace EyeVisionCheck
         /// <summary>プロセッサ情報取得</summary>
         private void GetProcessor()
         {
-            ManagementClass mc = new ManagementClass("Win32_Processor");
-            ManagementObjectCollection moc = mc.GetInstances();
-            foreach (ManagementObject mo in moc)
+            using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
-                // Each processor instance overwrites the last, so on a machine with several
-                // sockets only the last one is kept. Clock is in MHz.
-                Processor = mo["Name"].ToString();
-                Clock = mo["CurrentClockSpeed"].ToString();
+                foreach (ManagementObject mo in moc)
+                {
+                    // Each processor instance overwrites the last, so on a machine with several
+                    // sockets only the last one is kept. Clock is in MHz.
+                    Processor = mo["Name"].ToString();
+                    Clock = mo["CurrentClockSpeed"].ToString();
+                }
             }
         }
 
         /// <summary>メモリ容量情報取得</summary>
         private void GetMemory()
         {
-            ManagementClass mc = new ManagementClass("Win32_OperatingSystem");
-            ManagementObjectCollection moc = mc.GetInstances();
-            long memsize = 0;
-            foreach (ManagementObject mo in moc)
+            using (ManagementClass mc = new ManagementClass("Win32_OperatingSystem"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
-                // TotalVisibleMemorySize is in KB, so dividing by 1024 gives MB, e.g. 8,388,608 KB
-                // gives 8192.
-                memsize = long.Parse(mo["TotalVisibleMemorySize"].ToString());
-                Memory = (memsize / 1024).ToString();
+                long memsize = 0;
+                foreach (ManagementObject mo in moc)
+                {
+                    // TotalVisibleMemorySize is in KB, so dividing by 1024 gives MB, e.g. 8,388,608 KB
+                    // gives 8192.
+                    memsize = long.Parse(mo["TotalVisibleMemorySize"].ToString());
+                    Memory = (memsize / 1024).ToString();
+                }
             }
         }
 
@@ -67,32 +71,34 @@ namespace EyeVisionCheck
             Graphic = string.Empty;
             VideMemory = string.Empty;
 
-            ManagementClass mc = new ManagementClass("Win32_VideoController");
-            ManagementObjectCollection moc = mc.GetInstances();
-            foreach (ManagementObject mo in moc)
+            using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
+            using (ManagementObjectCollection moc = mc.GetInstances())
             {
-                try
+                foreach (ManagementObject mo in moc)
                 {
-                    // This adapter name is skipped, and AdapterRAM must be numeric. A null
-                    // property throws on ToString and is swallowed by the empty catch, so the next
-                    // adapter is tried.
-                    if (mo["Name"].ToString() != "mv video hook driver2" && IsNumeric(mo["AdapterRAM"].ToString()))
+                    try
                     {
-                        long adapterRAM = long.Parse(mo["AdapterRAM"].ToString());
-                        // An adapter that reports 0 RAM still leaves its value here and does not
-                        // set Graphic, so a later adapter can replace it.
-                        VideMemory = adapterRAM.ToString();
-                        if (adapterRAM > 0)
+                        // This adapter name is skipped, and AdapterRAM must be numeric. A null
+                        // property throws on ToString and is swallowed by the empty catch, so the next
+                        // adapter is tried.
+                        if (mo["Name"].ToString() != "mv video hook driver2" && IsNumeric(mo["AdapterRAM"].ToString()))
                         {
-                            Graphic = mo["Name"].ToString();
-                            // Bytes to MB, e.g. 2,147,483,648 gives 2048. The loop stops at the
-                            // first adapter that has nonzero RAM.
-                            VideMemory = (adapterRAM / 1024 / 1024).ToString();
-                            break;
+                            long adapterRAM = long.Parse(mo["AdapterRAM"].ToString());
+                            // An adapter that reports 0 RAM still leaves its value here and does not
+                            // set Graphic, so a later adapter can replace it.
+                            VideMemory = adapterRAM.ToString();
+                            if (adapterRAM > 0)
+                            {
+                                Graphic = mo["Name"].ToString();
+                                // Bytes to MB, e.g. 2,147,483,648 gives 2048. The loop stops at the
+                                // first adapter that has nonzero RAM.
+                                VideMemory = (adapterRAM / 1024 / 1024).ToString();
+                                break;
+                            }
                         }
                     }
+                    catch { }
                 }
-                catch { }
             }
         }
 

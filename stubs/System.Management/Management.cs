@@ -12,13 +12,18 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string className;
 
         public ManagementClass(string path)
         {
             className = path;
+        }
+
+        // Nothing native is held here, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         public ManagementObjectCollection GetInstances()
@@ -141,7 +146,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -153,6 +158,10 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
