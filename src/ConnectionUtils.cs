@@ -33,13 +33,18 @@ namespace EyeVisionCheck
                     IPEndPoint ep = new IPEndPoint(this.ServerAddress, port);
                     // This only limits reads; Connect waits for the system's own connect timeout.
                     sock.ReceiveTimeout = 1000;
-                    // Refusal or timeout throws SocketException to the caller instead of returning
-                    // false, and the using block still closes the socket.
+                    // Refusal or timeout throws SocketException, which returns false below, and the
+                    // using block still closes the socket.
                     sock.Connect(ep);
                     sock.Close();
                     liResult = true;
                 }
 
+            }
+            catch (SocketException)
+            {
+                // The port cannot be reached, so the caller can try the next one.
+                liResult = false;
             }
             catch (Exception ex)
             {

@@ -36,6 +36,27 @@ namespace EyeVisionCheck.Tests
         }
 
         [Fact]
+        public void ConnectionCheckTriesPort5060WhenPort9002Refuses()
+        {
+            // On 127.0.0.2 only port 5060 listens.
+            TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.2"), 5060);
+            listener.Start();
+            try
+            {
+                using (FormMain form = Ui.Show())
+                {
+                    form.TextboxServer.Text = "127.0.0.2";
+                    Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonConnect.PerformClick()));
+                    Assert.True(form.LabelSeccess.Visible);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void EmptyServerBoxShowsTheMessageAndChecksNothing()
         {
             using (FormMain form = Ui.Show())
@@ -68,7 +89,7 @@ namespace EyeVisionCheck.Tests
                 // Nothing listens on 127.0.0.3.
                 form.TextboxServer.Text = "127.0.0.3";
                 int descriptors = Directory.GetFileSystemEntries("/proc/self/fd").Length;
-                Assert.Single(Ui.Answering(DialogResult.OK, () => form.ButtonConnectTcp.PerformClick()));
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => form.ButtonConnectTcp.PerformClick()));
                 Assert.True(form.LabelErrorTCP.Visible);
                 Assert.Equal(descriptors, Directory.GetFileSystemEntries("/proc/self/fd").Length);
             }
