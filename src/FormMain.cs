@@ -77,7 +77,7 @@ namespace EyeVisionCheck
 
 
             // VXe`vvLVݒΏۗʂ̂łꉞݒ
-            SysProsyUtils util = new SysProsyUtils();
+            SysProxyUtils util = new SysProxyUtils();
             // The system proxy values are captured once at startup. The checkbox handler restores
             // the text boxes from these copies.
             this.IsUsedIeProxy = util.IsUsedIeProxy;

@@ -3,9 +3,9 @@ using Microsoft.Win32;
 
 namespace EyeVisionCheck
 {
-    public class SysProsyUtils
+    public class SysProxyUtils
     {
-        public SysProsyUtils()
+        public SysProxyUtils()
         {
             GetSysProxy();
         }
