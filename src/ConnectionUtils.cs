@@ -54,7 +54,7 @@ namespace EyeVisionCheck
             return liResult;
         }
 
-        public bool IsConnectUesedProxy(int port, System.Net.IPEndPoint proxy)
+        public bool IsConnectUsedProxy(int port, System.Net.IPEndPoint proxy)
         {
             bool liResult = false;
 

@@ -17,7 +17,7 @@ namespace EyeVisionCheck
         #region RvpeB
 
         /// <summary>A] </summary>
-        private string AppcationName { get; set; }
+        private string ApplicationName { get; set; }
 
         /// <summary>tvǨK</summary>
         private int Tcp9002 { get; set; }
@@ -64,7 +64,7 @@ namespace EyeVisionCheck
             InitializeComponent();
 
             // ŪLA]
-            this.AppcationName = "EyeVisionCheck Ver7.0";
+            this.ApplicationName = "EyeVisionCheck Ver7.0";
 
             // ŪLtC[`
             this.Tcp5060 = 5060;
@@ -144,7 +144,7 @@ namespace EyeVisionCheck
             ((ToolStripMenuItem)sender).Checked = true;
 
             // [U[҂݂ł܂B
-            MessageBox.Show(ResourceMessage.ChangeLanguage, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(ResourceMessage.ChangeLanguage, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -199,11 +199,11 @@ namespace EyeVisionCheck
                 this.TextboxClock.Text = sysInfo.Clock;
                 this.TextboxMemory.Text = sysInfo.Memory;
                 this.TextboxGraphic.Text = sysInfo.Graphic;
-                this.TextboxVideMemory.Text = sysInfo.VideMemory;
+                this.TextboxVideMemory.Text = sysInfo.VideoMemory;
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             Cursor.Current = Cursors.Default;
@@ -253,7 +253,7 @@ namespace EyeVisionCheck
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 // G[[J\
                 this.LabelSeccess.Visible = false;
@@ -310,7 +310,7 @@ namespace EyeVisionCheck
                     int proxyPort = int.Parse(this.TextboxProxyPort.Text);
                     IPEndPoint proxyEp = new IPEndPoint(proxyTo, proxyPort);
 
-                    if (conn.IsConnectUesedProxy(this.Tcp443, proxyEp))
+                    if (conn.IsConnectUsedProxy(this.Tcp443, proxyEp))
                     {
                         // G[[J\
                         this.LabelSeccessTCP.Visible = true;
@@ -326,7 +326,7 @@ namespace EyeVisionCheck
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 // G[[J\
                 this.LabelSeccessTCP.Visible = false;
@@ -388,7 +388,7 @@ namespace EyeVisionCheck
                     filesize = 52428800L;
 
                     // Kȑxtԑɂ炭ԂB
-                    if (MessageBox.Show(ResourceMessage.QuestionSpeedtestBroadband, this.AppcationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                    if (MessageBox.Show(ResourceMessage.QuestionSpeedtestBroadband, this.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
                         // Declining the broadband prompt leaves the earlier results on screen and
                         // runs no test.
@@ -470,7 +470,7 @@ namespace EyeVisionCheck
             catch (Exception ex)
             {
                 // [UħbZ[WL^
-                MessageBox.Show(ex.Message, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             Cursor.Current = Cursors.Default;
@@ -513,7 +513,7 @@ namespace EyeVisionCheck
         {
             // The client's install directory is read from this key under HKEY_CURRENT_USER.
             string sersvrRegKeyPath = @"Software\BRITEREL\EyeVision";
-            string sersvrIniKeyKey = "path";
+            string sersvrIniPathKey = "path";
 
             #region SER fBNgpXΏۃ[U[LLN[ɂ郌WXg̃֗L̗vK
 
@@ -527,7 +527,7 @@ namespace EyeVisionCheck
 
             #endregion
 
-            string path = rootKey.GetValue(sersvrIniKeyKey).ToString();
+            string path = rootKey.GetValue(sersvrIniPathKey).ToString();
             rootKey.Close();
 
             // The ini file is expected directly inside the directory named by the "path" value.
@@ -562,7 +562,7 @@ namespace EyeVisionCheck
             // it returns true.
             if (server == string.Empty || server.Trim().Length == 0)
             {
-                MessageBox.Show(ResourceMessage.NoAddressError, this.AppcationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ResourceMessage.NoAddressError, this.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
             else
@@ -578,12 +578,12 @@ namespace EyeVisionCheck
         /// <returns>̓͂𔻒肵hXΔz</returns>
         private IPAddress Server2Ipaddress(string server)
         {
-            IPAddress ipAdress = null;
+            IPAddress ipAddress = null;
 
             // A literal IPv4 or IPv6 address is used as typed, with no DNS lookup.
-            if (IPAddress.TryParse(server, out ipAdress))
+            if (IPAddress.TryParse(server, out ipAddress))
             {
-                return ipAdress;
+                return ipAddress;
             }
             else
             {

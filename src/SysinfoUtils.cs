@@ -29,7 +29,7 @@ namespace EyeVisionCheck
         public string Clock { get; set; }
         public string Memory { get; set; }
         public string Graphic { get; set; }
-        public string VideMemory { get; set; }
+        public string VideoMemory { get; set; }
 
         /// <summary>プロセッサ情報取得</summary>
         private void GetProcessor()
@@ -69,7 +69,7 @@ namespace EyeVisionCheck
         {
             // 初期化
             Graphic = string.Empty;
-            VideMemory = string.Empty;
+            VideoMemory = string.Empty;
 
             using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
             using (ManagementObjectCollection moc = mc.GetInstances())
@@ -86,13 +86,13 @@ namespace EyeVisionCheck
                             long adapterRAM = long.Parse(mo["AdapterRAM"].ToString());
                             // An adapter that reports 0 RAM still leaves its value here and does not
                             // set Graphic, so a later adapter can replace it.
-                            VideMemory = adapterRAM.ToString();
+                            VideoMemory = adapterRAM.ToString();
                             if (adapterRAM > 0)
                             {
                                 Graphic = mo["Name"].ToString();
                                 // Bytes to MB, e.g. 2,147,483,648 gives 2048. The loop stops at the
                                 // first adapter that has nonzero RAM.
-                                VideMemory = (adapterRAM / 1024 / 1024).ToString();
+                                VideoMemory = (adapterRAM / 1024 / 1024).ToString();
                                 break;
                             }
                         }
