@@ -63,9 +63,8 @@ namespace EyeVisionCheck
                 // Closing the socket at the end of the using block ends the connection to the proxy.
                 using (Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
                 {
-                    IPEndPoint ep = proxy;
                     sock.ReceiveTimeout = 1000;
-                    sock.Connect(ep);
+                    sock.Connect(proxy);
 
                     NetworkStream ns = new NetworkStream(sock);
                     StreamReader sr = new StreamReader(ns, System.Text.Encoding.GetEncoding("Shift_JIS"));

@@ -531,7 +531,7 @@ namespace EyeVisionCheck
             rootKey.Close();
 
             // The ini file is expected directly inside the directory named by the "path" value.
-            InifileUtils util = new InifileUtils(@path + "\\" + "EyeVision.ini");
+            InifileUtils util = new InifileUtils(path + "\\" + "EyeVision.ini");
 
             // Vit@C̓ǂݍ݌ʕsiVXe̓ArVXe[sAEǂݎsȂ
             // EyeVision.iniEyeVisionServer-v.iniuɓLĂAiŐÃ[ĥƂ
